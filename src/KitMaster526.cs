@@ -490,12 +490,12 @@ namespace KitConverter526
 			int inc0, inc1;
 			// On the last column or row the neighbour offset is 0, so the same pixel is read twice
 			// instead of reading past the edge.
-			if (x0 + 1 == m_Bitmap05.Width)
+			if (x0 + 1 == srcBitmap.Width)
 				inc0 = 0;
 			else
 				inc0 = 1;
 						
-			if (y0 + 1 == m_Bitmap05.Height)
+			if (y0 + 1 == srcBitmap.Height)
 				inc1 = 0;
 			else
 				inc1 = 1;
