@@ -547,8 +547,9 @@ namespace KitConverter526
 			}
 			openFileDlg.Dispose();
 			
-			// GDI+ keeps the file locked while this Bitmap is alive.
-			m_Bitmap05 = new Bitmap(m_FileName05);
+			// Read from a copy in memory, so the file is not locked and can be saved over.
+			Bitmap previous = m_Bitmap05;
+			m_Bitmap05 = new Bitmap(new MemoryStream(File.ReadAllBytes(m_FileName05)));
 
 			// Only the four known layout sizes are accepted. The size alone tells FIFA05 from the
 			// others, but not FIFA06, FM06 and WC06 apart.
@@ -567,13 +568,20 @@ namespace KitConverter526
 				picture05.Width = m_Bitmap05.Width;
 				picture05.Height = m_Bitmap05.Height; 
 				picture05.Image = m_Bitmap05;
+				if (previous != null)
+					previous.Dispose();
 			
 				buttonConvert.Enabled = true;
 				buttonSave.Enabled = false;
 				picture06.Image = null;
 			}
 			else
+			{
+				// The kit loaded before stays the source.
+				m_Bitmap05.Dispose();
+				m_Bitmap05 = previous;
 				Win32.MessageBox(0, "Invalid bitmap size.", "Kit Master 526 Error", 0);
+			}
 			
 		}
 	
@@ -664,6 +672,8 @@ namespace KitConverter526
 				}
 			}
 			// 24bpp has no alpha channel, so the saved BMP carries none.
+			if (m_Bitmap06 != null)
+				m_Bitmap06.Dispose();
 			m_Bitmap06 = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			picture06.Width = m_Bitmap06.Width;
 			picture06.Height = m_Bitmap06.Height; 

@@ -187,6 +187,12 @@ namespace KitConverter526.Tests
 			ClickThroughDialog("buttonLoad", DrawKit(300, 300, null));
 			Assert.IsFalse(Get<Button>("buttonConvert").Enabled);
 			Assert.IsNull(Get<PictureBox>("picture05").Image);
+
+			// A refused bitmap leaves the kit loaded before it in place.
+			ClickThroughDialog("buttonLoad", DrawKit(256, 512, "FIFA05_1GK"));
+			ClickThroughDialog("buttonLoad", DrawKit(300, 300, null));
+			Click("buttonConvert");
+			AssertConverted("FIFA06_1GK", 512, 512);
 		}
 
 		[Test]
