@@ -671,9 +671,9 @@ namespace KitConverter526
 						m_OutputKit = EKit.WC06_2GK;
 				}
 			}
-			// 24bpp has no alpha channel, so the saved BMP carries none.
 			if (m_Bitmap06 != null)
 				m_Bitmap06.Dispose();
+			// 24bpp has no alpha channel, so the saved BMP carries none.
 			m_Bitmap06 = new Bitmap(x, y, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			picture06.Width = m_Bitmap06.Width;
 			picture06.Height = m_Bitmap06.Height; 
